@@ -101,7 +101,16 @@ public class menuscript : MonoBehaviour {
 
 		public void YesRemoveAds()
 		{
-			
+			// Asks the store to buy the removal of ads; only a paid purchase saves the flag.
+			if (Store.Buy ("remove_ads"))
+			{
+				PlayerPrefs.SetInt ("ShowAds", 1);
+				SuccessPurchases ();
+			}
+			else
+			{
+				FailPurchases ();
+			}
 		}
 
 		public void NoRemoveAds()
