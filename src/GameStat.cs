@@ -47,7 +47,9 @@ public class GameStat : MonoBehaviour {
 	public void resume()
 	{
 		pause_panel.SetActive (false);
+		timer.SetActive (true);
 		Time.timeScale = 1;
+		playerScore.SetActive (true);
 	}
 
 	public void restart()
@@ -103,7 +105,7 @@ public class GameStat : MonoBehaviour {
 			else
 				Chartboost.cacheInterstitial (CBLocation.Default);
 		}
-		Application.LoadLevel ("Main Menu");
+		Application.LoadLevel ("Main menu");
 	}
 
 	public void complete()
