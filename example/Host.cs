@@ -71,7 +71,7 @@ public static class Host
 					throw new InvalidOperationException();
 			}
 		}
-		catch (Exception e) when (e is InvalidOperationException or NullReferenceException or FormatException or IndexOutOfRangeException or ArgumentException)
+		catch (Exception)
 		{
 			Console.WriteLine("can't do here: " + line);
 		}
