@@ -38,14 +38,12 @@ public class TextTyper : MonoBehaviour {
 		// Cleared first, so showing the panel again retypes from scratch instead of appending.
 		textComp.text = string.Empty;
 
-		#pragma warning disable
 		foreach (char letter in message.ToCharArray()) {
 			textComp.text += letter;
 			Debug.Log ("number of times");
 			// The wait grows with message length. 100 letters at 0.05 s take about 5 s.
 			yield return new WaitForSeconds (letterPause);
 		}
-		#pragma warning restore
 	}
 	/// <summary>
 	/// Runs every time the panel is shown, so the text follows the latest level picked in
