@@ -37,8 +37,8 @@ public class LevelsScript : MonoBehaviour {
 
 		// An unset key reads as 0, and the loop is inclusive, so the first level is always
 		// unlocked.
-		int keyCount = PlayerPrefs.GetInt ("Levelslocked");
-		for (int e = 0; e <= keyCount; e++) {
+		int lastUnlocked = PlayerPrefs.GetInt ("Levelslocked");
+		for (int e = 0; e <= lastUnlocked; e++) {
 			
 			LockedLevels [e].SetActive (false);
 			Levels [e].GetComponent<Button> ().interactable = true;
