@@ -26,9 +26,9 @@ public class timerscriptt : MonoBehaviour {
 		//printing the time//
 		/////////////////////
 		var minutes = ((int)time / 60);    //########## first we cast the float(time) to int ,,, 1.5f >>any-number<< to int >>(1.5f/60<<which is gonna b in minutes> = 0.025 >> this will get rounded off to 0...
-		var Seconds = ((int)time % 60);  	//and we do the same thing with seconds but instead >>   this time we do modulus  
+		var seconds = ((int)time % 60);  	//and we do the same thing with seconds but instead >>   this time we do modulus  
 		if (time > 0) {
-			timetext.text = string.Format ("{0:00}:{1:00}", minutes, Seconds);
+			timetext.text = string.Format ("{0:00}:{1:00}", minutes, seconds);
 		}
 		else {
 			// At zero or below, the failed panel is shown and the timer is hidden.
