@@ -8,8 +8,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, then the rules they rest on. Each starts from a clean state and
-/// acts through the example's actions; the console holds what the stand-ins print.
+/// One test for each thing the game does, then the rules they rest on. Each starts from a clean
+/// state and acts through the example's actions; the console holds what the stand-ins print.
 /// </summary>
 public class JobTests
 {
